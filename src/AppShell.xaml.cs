@@ -35,6 +35,8 @@ namespace Mibeto
             _routes.Add("articledetails", typeof(ArticleDetailPage));
             _routes.Add("memberpage", typeof(MemberPage));
             _routes.Add("articleDetailPage", typeof(ArticleDetailPage));
+            _routes.Add("branchpage", typeof(NavigationCardsListPage));
+            _routes.Add("enquirypage", typeof(EnquiryPage));
 
             foreach (KeyValuePair<string, Type> item in _routes)
             {
