@@ -74,19 +74,26 @@ namespace Phone
             _main.Invoke(() =>
             {
                 Render();
-                var modal = Shell.Navigation.ModalStack.LastOrDefault();
-                if (name == "back" && modal != null && !modal.SendBackButtonPressed())
-                    Shell.Navigation.PopModalAsync();
-                else if (name == "back" && modal == null)
-                    Shell.SendBackButtonPressed();
+                if (name == "back")
+                    Back();
                 else if (name.StartsWith("go ") && _web != null)
                     _web.Source = name.Substring(3);
-                else if (name != "back")
+                else
                     (_targets.FirstOrDefault(target => target.Name == name).Tap
                         ?? (() => Console.WriteLine($"nothing to tap named {name}")))();
                 return 0;
             });
             return Screen();
+        }
+
+        /// <summary>The phone's back button: a modal page that doesn't keep it closes; else the shell takes it.</summary>
+        void Back()
+        {
+            var modal = Shell.Navigation.ModalStack.LastOrDefault();
+            if (modal == null)
+                Shell.SendBackButtonPressed();
+            else if (!modal.SendBackButtonPressed())
+                Shell.Navigation.PopModalAsync();
         }
 
         string Render()
