@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace PanCardView
 {
@@ -77,8 +78,7 @@ namespace PanCardView
             var item = items[SelectedIndex];
             if (Content?.BindingContext == item)
                 return;
-            var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
-            var view = (View)template.CreateContent();
+            var view = (View)ItemTemplate.CreateContent(item, this);
             view.BindingContext = item;
             Content = view;
         }

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace UXDivers.Grial
 {
@@ -45,8 +46,7 @@ namespace UXDivers.Grial
             var index = 0;
             foreach (var item in ItemsSource)
             {
-                var template = ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, this) : ItemTemplate;
-                var view = (View)template.CreateContent();
+                var view = (View)ItemTemplate.CreateContent(item, this);
                 view.BindingContext = item;
                 view.GestureRecognizers.Add(new TapGestureRecognizer
                 {
