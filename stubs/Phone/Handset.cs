@@ -101,15 +101,13 @@ namespace Phone
             _targets.Clear();
             _web = null;
             var lines = new List<string>();
-            var page = Shell.Navigation.ModalStack.LastOrDefault();
-            if (page == null)
-            {
+            var modal = Shell.Navigation.ModalStack.LastOrDefault();
+            if (modal == null)
                 ((IShellContentController)Shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
-                page = Shell.CurrentPage;
-            }
+            var page = modal ?? Shell.CurrentPage;
             lines.Add($"== {page.Title} ==");
             Walk(page, lines, null);
-            if (Shell.Navigation.ModalStack.Count == 0)
+            if (modal == null)
             {
                 var entries = Shell.Items.SelectMany(item => item.Items).SelectMany(section => section.Items).ToList();
                 foreach (var content in entries)
@@ -132,8 +130,8 @@ namespace Phone
         {
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
-            if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList() is var taps && taps.Count > 0)
-                tap = () => taps.ForEach(recognizer => recognizer.SendTapped(view));
+            if (element is View view)
+                tap = Tapping(view) ?? tap;
             switch (element)
             {
                 case Label label when !string.IsNullOrEmpty(label.Text):
@@ -156,7 +154,7 @@ namespace Phone
                     for (var i = 0; i < tabs.TabItems.Count; i++)
                     {
                         var header = (View)((StackLayout)((StackLayout)tabs.Content).Children[0]).Children[i];
-                        _targets.Add(($"tab {i + 1}", () => header.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(header)));
+                        _targets.Add(($"tab {i + 1}", Tapping(header)));
                     }
                     lines.Add("tabs: " + string.Join(" ", tabs.TabItems.Select((item, i) => i == tabs.SelectedIndex ? $"{i + 1}*" : $"{i + 1}")));
                     Walk(tabs.TabItems[tabs.SelectedIndex], lines, tap);
@@ -172,6 +170,13 @@ namespace Phone
             }
             foreach (var child in ((IElementController)element).LogicalChildren)
                 Walk(child, lines, tap);
+        }
+
+        /// <summary>What tapping the view does, or null when it has no tap recognizer.</summary>
+        static Action Tapping(View view)
+        {
+            var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+            return taps.Count == 0 ? null : () => taps.ForEach(recognizer => recognizer.SendTapped(view));
         }
 
         void Show(List<string> lines, string line, string name, Action tap)
