@@ -26,7 +26,7 @@ namespace PanCardView
         public DataTemplate ItemTemplate { get => (DataTemplate)GetValue(ItemTemplateProperty); set => SetValue(ItemTemplateProperty, value); }
 
         public bool IsCyclical { get; set; }
-        public bool IsAutoNavigatingAimationEnabled { get; set; }
+        public bool IsAutoNavigatingAnimationEnabled { get; set; }
         public bool IsPanSwipeEnabled { get; set; }
         public bool IsUserInteractionEnabled { get; set; }
         public bool IsViewCacheEnabled { get; set; }
